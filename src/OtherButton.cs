@@ -50,18 +50,18 @@ public class OtherButton : MonoBehaviour
     }
     private void Update() {
 
-        bool XPressed = false;
+        bool EPressed = false;
 
         if (Input.GetKeyDown(KeyCode.E))
         {
-            XPressed = true;
+            EPressed = true;
         }
 
         if (IC.IsActivated || ButtonIC.IsActivated)
         {
             buttonShadow.SetActive(true);
 
-            if (XPressed == true)
+            if (EPressed == true)
             {
 
                 if (isactive)
