@@ -21,8 +21,6 @@ public class TText : MonoBehaviour
         int roundedX = Mathf.RoundToInt(player.transform.position.x);
         float fixedX = Mathf.Round(player.transform.position.x * 10f) / 10f;
 
-        float currentNumber = player.transform.position.x;
-        
         // Equal lengths mean the rounded value has no decimal part, e.g. 3 and 3, so ".0" is
         // appended to give "T = 3.0".
         if (fixedX.ToString().Length - roundedX.ToString().Length == 0)
